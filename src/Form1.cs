@@ -97,7 +97,8 @@ namespace XiuxianSaveLock
 
         /// <summary>
         /// Handle returned by Hook.WinEventHookOne in btn_startGame_Click and passed to
-        /// Hook.WinEventUnhook on closing; it stays zero until a game window is found.
+        /// Hook.WinEventUnhook at the next launch and on closing; it stays zero until a game window
+        /// is found.
         /// </summary>
         private IntPtr hWinEventHook;
 
@@ -393,9 +394,7 @@ namespace XiuxianSaveLock
             }
             else
             {
-                btn_clicking.Text = "连点：是";
-                btn_clicking.BackColor = Color.Green;
-                clickingOn = true;
+                TurnClickOn();
             }
         }
 
@@ -454,7 +453,11 @@ namespace XiuxianSaveLock
 
 
             // The same checks as CheckSave run inline first, so the game only starts when the save
-            // folder holds at least one .dat file.
+            // folder holds at least one .dat file. A launch before this one leaves its process
+            // object and win-event hook, which are released here.
+            CloseGame();
+            Hook.WinEventUnhook(hWinEventHook);
+            hWinEventHook = IntPtr.Zero;
             p = new System.Diagnostics.Process();
             p.StartInfo.FileName = config.GamePath;
 

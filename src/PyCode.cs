@@ -467,24 +467,19 @@ namespace XiuxianSaveLock
 
         /// <summary>
         /// Nearly every reward here includes 护肝宝箱, and the entries group roughly by its count, ×1
-        /// first and ×3 or more after. Three codes contain ASCII commas inside the code text
-        /// itself: the 1,40 notice, v,0,9,3最终版, and the 1,45 line. For these, the code is
-        /// everything before the last ASCII comma, not the first. Splitting "v,0,9,3最终版,护肝宝箱×3" at
-        /// the first comma gives just v, while splitting at the last gives v,0,9,3最终版 and 护肝宝箱×3.
-        /// No reward text in any list contains an ASCII comma, so the last-comma rule holds
-        /// everywhere.
+        /// first and ×3 or more after. Version numbers in codes keep their dots, as in allList.
         /// </summary>
         public static List<string> pzmgList = new List<string>()
         {
             "bug补偿又一个py码,护肝宝箱×1",
             "懒人修仙者管理局提醒您仙途千万条嗑药第一条修仙不规范亲人泪两行,护肝宝箱×1",
             "我毛哥打钱,护肝宝箱×1",
-            "临时更新个节日版本由于修罗的破程序不能设置非数字序号所以1,40大更新版本号作废拉。。。,护肝宝箱×1",
+            "临时更新个节日版本由于修罗的破程序不能设置非数字序号所以1.40大更新版本号作废拉。。。,护肝宝箱×1",
             "祝各位大小朋友六一快乐,护肝宝箱×1粽叶×61",
             "劳动最光荣小长假真他娘开心,护肝宝箱×3",
             "喜迎国庆70周年~~~小长假肝起来~~~,护肝宝箱×3",
             "庆祝贴吧拿回大家以后多一个地方交流了,护肝宝箱×3",
-            "v,0,9,3最终版,护肝宝箱×3",
+            "v.0.9.3最终版,护肝宝箱×3",
             "遇事不决可问春风,护肝宝箱×3",
             "提前祝大家中秋节快乐,流沙月饼×1护肝宝箱×3",
             "又到小长假了大家浪起来!,天赐丹×3护肝宝箱×3",
@@ -503,7 +498,7 @@ namespace XiuxianSaveLock
             "最后在这个特殊的时期愿各位道友远离病毒！平安健康！,护肝宝箱×3芝麻汤圆×8",
             "中国加油！！！武汉加油！！！,护肝宝箱×3鲜肉汤圆×2",
             "啊哦！小霸王其乐无穷啊！,聚宝盆×1",
-            "(对你没看错跳了一个版本号就是1,45),聚宝盆×1天赐丹×3",
+            "(对你没看错跳了一个版本号就是1.45),聚宝盆×1天赐丹×3",
             "小长假宅家里什么的最开心拉肝起来吧,护肝宝箱×1"
         };
 
@@ -517,7 +512,7 @@ namespace XiuxianSaveLock
         {
             "我决定投胎重新做人，我知道只有这一次机会获得金光圣莲,金光圣莲×1（鬼修转回人修用）",
             "正魔皆有道,天选令×1（第二世出窍中进门派用）",
-            "请各位玩家自行摸索）,仙兽残魂×1（蜕凡之力或蜕凡之躯的必备材料）",
+            "（请各位玩家自行摸索）,仙兽残魂×1（蜕凡之力或蜕凡之躯的必备材料）",
             "这次真的是今年最后一次更新啦,上古随机兽决×1 粽叶×200（兽决并非宝箱、一定要SL再领取）"
         };
     }

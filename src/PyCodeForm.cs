@@ -24,7 +24,7 @@ namespace XiuxianSaveLock
                 table.Columns.Add("代码", 360);
                 table.Columns.Add("奖励", 240);
 
-                // 代码本身可能含英文逗号，奖励不含，所以在最后一个英文逗号处分开
+                // 奖励不含英文逗号，所以在最后一个英文逗号处分开
                 foreach (string entry in (List<string>)field.GetValue(null))
                 {
                     int comma = entry.LastIndexOf(',');

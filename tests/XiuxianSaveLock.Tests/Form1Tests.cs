@@ -71,6 +71,28 @@ namespace XiuxianSaveLock.Tests
             Application.DoEvents();
         }
 
+        [DllImport("libc")]
+        private static extern int dup(int fd);
+
+        [DllImport("libc")]
+        private static extern int dup2(int fd, int fd2);
+
+        /// <summary>
+        /// What the user32 stand-in writes to stderr for each key and mouse event while action runs.
+        /// </summary>
+        private string SentInput(Action action)
+        {
+            string log = Path.Combine(dir, "input.log");
+            int saved = dup(2);
+            using (var file = File.Create(log))
+            {
+                dup2((int)file.SafeFileHandle.DangerousGetHandle(), 2);
+                action();
+                dup2(saved, 2);
+            }
+            return File.ReadAllText(log);
+        }
+
         private bool ReadOnly(string name)
         {
             return File.GetAttributes(Path.Combine(saves, name)).HasFlag(FileAttributes.ReadOnly);
@@ -163,11 +185,21 @@ namespace XiuxianSaveLock.Tests
         }
 
         [Fact]
-        public void ClickHotkey_TurnsClickerOnAndOff()
+        public void ClickHotkeyAndButton_TurnClickerOnAndOff()
         {
             using (var form = new Form1())
             {
                 var button = Get<Button>(form, "btn_clicking");
+
+                string sent = SentInput(() =>
+                {
+                    Call(form, "btn_clicking_Click", button, EventArgs.Empty);
+                    Thread.Sleep(200);
+                    Call(form, "btn_clicking_Click", button, EventArgs.Empty);
+                    Thread.Sleep(100);
+                });
+                Assert.Contains("mouse_event flags=0x02", sent);
+                Assert.Equal("连点：否", button.Text);
 
                 Press(form, Keys.F7);
                 Assert.True(Get<bool>(form, "clickingOn"));
@@ -197,7 +229,7 @@ namespace XiuxianSaveLock.Tests
                 Assert.Equal(PyCode.allList.Count, ((ListView)tabs[0].Controls[0]).Items.Count);
                 var rows = ((ListView)tabs[6].Controls[0]).Items.Cast<ListViewItem>().ToList();
                 Assert.Equal(PyCode.pzmgList.Count, rows.Count);
-                Assert.Equal("v,0,9,3最终版", rows[8].SubItems[0].Text);
+                Assert.Equal("v.0.9.3最终版", rows[8].SubItems[0].Text);
                 Assert.Equal("护肝宝箱×3", rows[8].SubItems[1].Text);
 
                 form.Location = new Point(30, 40);
