@@ -217,6 +217,7 @@ namespace XiuxianSaveLock
             this.btn_clicking.TabStop = false;
             this.btn_clicking.Text = "连点：否";
             this.btn_clicking.UseVisualStyleBackColor = false;
+            this.btn_clicking.Click += new System.EventHandler(this.btn_clicking_Click);
             // 
             // btn_startGame
             // 

@@ -191,11 +191,12 @@ namespace XiuxianSaveLock.Tests
             {
                 var button = Get<Button>(form, "btn_clicking");
 
+                // OnClick raises Click, as a user's click does, so the designer's wiring is used.
                 string sent = SentInput(() =>
                 {
-                    Call(form, "btn_clicking_Click", button, EventArgs.Empty);
+                    Call(button, "OnClick", EventArgs.Empty);
                     Thread.Sleep(200);
-                    Call(form, "btn_clicking_Click", button, EventArgs.Empty);
+                    Call(button, "OnClick", EventArgs.Empty);
                     Thread.Sleep(100);
                 });
                 Assert.Contains("mouse_event flags=0x02", sent);
