@@ -40,7 +40,7 @@ namespace XiuxianSaveLock
 
         public const int KEYEVENTF_EXTENDEDKEY = 1; //扩展键
         public const int KEYEVENTF_KEYUP = 2; //键盘抬起
-        public const int VK_RCONTROL = 0x0D; //ENTER键
+        public const int VK_RETURN = 0x0D; //ENTER键
 
         /// <summary>
         /// 工具窗口屏幕偏移
@@ -414,13 +414,13 @@ namespace XiuxianSaveLock
         public void PressEnterKey()
         {
             // Flags 0 means key-down; ReleaseEnterKey sends the matching KEYEVENTF_KEYUP.
-            keybd_event(VK_RCONTROL, 0, 0, 0);    // 按下
+            keybd_event(VK_RETURN, 0, 0, 0);    // 按下
         }
 
         //松开回车键
         public void ReleaseEnterKey()
         {
-            keybd_event(VK_RCONTROL, 0, KEYEVENTF_KEYUP, 0);    // 松开
+            keybd_event(VK_RETURN, 0, KEYEVENTF_KEYUP, 0);    // 松开
         }
 
         /// <summary>
