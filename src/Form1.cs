@@ -74,7 +74,7 @@ namespace XiuxianSaveLock
         /// <summary>
         /// 游戏进程
         /// </summary>
-        private System.Diagnostics.Process p;
+        private System.Diagnostics.Process gameProcess;
 
         /// <summary>
         /// Tracks whether pyForm was opened by btn_py_Click, so the next click closes it instead of
@@ -458,19 +458,19 @@ namespace XiuxianSaveLock
             CloseGame();
             Hook.WinEventUnhook(hWinEventHook);
             hWinEventHook = IntPtr.Zero;
-            p = new System.Diagnostics.Process();
-            p.StartInfo.FileName = config.GamePath;
+            gameProcess = new System.Diagnostics.Process();
+            gameProcess.StartInfo.FileName = config.GamePath;
 
-            if (!p.Start())
+            if (!gameProcess.Start())
             {
                 return;
             }
 
             // If we lost the reference, it means we closed it
-            if (p == null || p.HasExited)
+            if (gameProcess == null || gameProcess.HasExited)
             {
-                p.Dispose();
-                p = null;
+                gameProcess.Dispose();
+                gameProcess = null;
 
                 return;
             }
@@ -479,10 +479,10 @@ namespace XiuxianSaveLock
             watch.Start();
             // Polls every 100 ms on the UI thread, which keeps the helper unresponsive until the
             // window appears or about 5 seconds pass, roughly 50 polls.
-            while (p.MainWindowHandle == IntPtr.Zero)
+            while (gameProcess.MainWindowHandle == IntPtr.Zero)
             {
                 Thread.Sleep(100);
-                p.Refresh();
+                gameProcess.Refresh();
 
                 // Check in case the application exits without creating a Window
                 if (watch.Elapsed.TotalSeconds > 5)
@@ -498,16 +498,16 @@ namespace XiuxianSaveLock
             }
             watch.Stop();
             watch = null;
-            if (p.MainWindowHandle != IntPtr.Zero)
+            if (gameProcess.MainWindowHandle != IntPtr.Zero)
             {
-                uint threadID = Hook.GetWindowThread(p.MainWindowHandle);
+                uint threadID = Hook.GetWindowThread(gameProcess.MainWindowHandle);
 
                 // The hook is limited to the game's process and its window thread, so
                 // WinEventCallback receives location changes from the game only.
                 hWinEventHook = Hook.WinEventHookOne(Hook.SWEH_Events.EVENT_OBJECT_LOCATIONCHANGE, WinEventDelegate,
-                    (uint)p.Id, threadID);
+                    (uint)gameProcess.Id, threadID);
 
-                rect = Hook.GetWindowRect(p.MainWindowHandle);
+                rect = Hook.GetWindowRect(gameProcess.MainWindowHandle);
                 // Aligns this form's right edge with the game's right edge and its bottom with the
                 // game's top. For example, with Right 1600, Top 300, Width 1191 and Height 190 the
                 // form goes to (409, 110).
@@ -568,7 +568,7 @@ namespace XiuxianSaveLock
             // Filters on three tests: the game's main window, a location change, and the window
             // itself rather than one of its child objects. It then repositions with the same
             // formula as at launch, which also fires Form1_Move.
-            if (hWnd == p.MainWindowHandle)
+            if (hWnd == gameProcess.MainWindowHandle)
             {
                 if (eventType == Hook.SWEH_Events.EVENT_OBJECT_LOCATIONCHANGE)
                 {
@@ -587,10 +587,10 @@ namespace XiuxianSaveLock
         /// </summary>
         private void CloseGame()
         {
-            if (p != null)
+            if (gameProcess != null)
             {
-                p.Dispose();
-                p = null;
+                gameProcess.Dispose();
+                gameProcess = null;
             }
         }
 
