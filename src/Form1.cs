@@ -388,9 +388,7 @@ namespace XiuxianSaveLock
         {
             if (clickingOn)
             {
-                btn_clicking.Text = "连点：否";
-                btn_clicking.BackColor = Color.Red;
-                clickingOn = false;
+                TurnClickOff();
             }
             else
             {
